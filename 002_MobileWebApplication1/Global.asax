@@ -1,0 +1,1 @@
+<%@ Application Inherits="MobileWebApplication1.Global" %>
