@@ -13,7 +13,13 @@ namespace MobileWebApplication1.Weather2 {
     [System.Web.Services.WebServiceBindingAttribute(Name="weatherSoap", Namespace="http://weather.example/webservices")]
     public class weather : System.Web.Services.Protocols.SoapHttpClientProtocol {
         public weather() {
-            this.Url = "http://weather.example/websvcs/v1.0/weather.asmx";
+            string urlSetting = System.Configuration.ConfigurationSettings.AppSettings["MobileWebApplication1.Weather2.weather"];
+            if ((urlSetting != null)) {
+                this.Url = string.Concat(urlSetting, "");
+            }
+            else {
+                this.Url = "http://weather.example/websvcs/v1.0/weather.asmx";
+            }
         }
 
         /// <remarks/>
