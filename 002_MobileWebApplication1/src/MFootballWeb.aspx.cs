@@ -12,7 +12,7 @@ using System.Web.UI.MobileControls;
     ///		Summary description for WebForm.
     /// </summary>
     public class MFootballWeb : System.Web.UI.MobileControls.MobilePage {
-		OdbcConnection conn = new OdbcConnection("DSN=cpsc;uid=dbuser;pwd=PASSWORD;Initial Catalog=Deptdb");
+		OdbcConnection conn = new OdbcConnection(System.Configuration.ConfigurationSettings.AppSettings["ConnectionString"]);
 		private OdbcDataAdapter myDA;
 		private DataSet ds;
 		private OdbcCommand cmd;

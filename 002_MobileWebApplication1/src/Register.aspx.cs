@@ -11,7 +11,7 @@ namespace MobileWebApplication1 {
 	/// Summary description for Register.
 	/// </summary>
     public class Register : System.Web.UI.MobileControls.MobilePage {
-		OdbcConnection conn = new OdbcConnection("DSN=cpsc;uid=dbuser;pwd=PASSWORD;Initial Catalog=Deptdb");
+		OdbcConnection conn = new OdbcConnection(System.Configuration.ConfigurationSettings.AppSettings["ConnectionString"]);
 		OdbcCommand cmd;
 
         protected System.Web.UI.MobileControls.Form Form1;
