@@ -35,7 +35,7 @@ namespace Backend.Tests {
 
         static string Register(string provider) {
             string cell = random.Next(100000000, 999999999).ToString();
-            Assert.Equal("True", Get("Register.aspx?ph=" + cell + "&pr=" + provider + "&fn=Ann&ln=Lee&city=Clemson&st=SC&zip=29631"));
+            Assert.Equal("True", Get("Register.aspx?ph=" + cell + (provider == null ? "" : "&pr=" + provider) + "&fn=Ann&ln=Lee&city=Clemson&st=SC&zip=29631"));
             return cell;
         }
 
@@ -50,6 +50,7 @@ namespace Backend.Tests {
         [InlineData("verizon", "@vtext.com")]
         [InlineData("Nextel", "@messaging.nextel.com")]
         [InlineData("sprint pcs", "@messaging.sprintpcs.com")]
+        [InlineData(null, "@messaging.sprintpcs.com")]
         public void ProviderPicksItsGateway(string provider, string context) {
             string cell = Register(provider);
             Assert.Equal(context, Query("select Context from Fans where Cell_Phone = ?", cell));
@@ -107,6 +108,17 @@ namespace Backend.Tests {
             string list = Get("MFootballWeb.aspx?action=namequery&fname=&lname=" + lname);
             Assert.Contains("No. 31<br/>Carl " + lname, list);
             Assert.Contains("No. 32<br/>Cody " + lname, list);
+        }
+
+        [Fact]
+        public void EmptyAndFailedRequestsCloseTheirConnections() {
+            Query("delete from Players where Number = '998'");
+            string count = "select count(*) from pg_stat_activity where usename = 'dbuser' and pid <> pg_backend_pid()";
+            object before = Query(count);
+            for (int i = 0; i < 3; i++)
+                Get("MFootballWeb.aspx?action=numberquery&num=998");
+            Assert.Equal(Error, Get("Register.aspx?ph=5550001&pr=verizon&fn=Ann&ln=Lee&city=Llanfairpwllgwyngyllgogerychwyrndrobwllllantysiliogogogoch&st=SC&zip=29631"));
+            Assert.Equal(before, Query(count));
         }
 
         [Fact]

@@ -67,6 +67,9 @@ using System.Web.UI.MobileControls;
 			catch (Exception) {
 				Response.Write("There was an error.  Please Try again.");
 			}
+			finally {
+				conn.Close();
+			}
 			Response.Write(num_aff);
 		}
 
@@ -90,6 +93,9 @@ using System.Web.UI.MobileControls;
 			}
 			catch (Exception) {
 				Response.Write("There was an error.  Please Try again.");
+			}
+			finally {
+				conn.Close();
 			}
 		}
 	    
@@ -115,13 +121,13 @@ using System.Web.UI.MobileControls;
 					cmd.Parameters.Add("fname", OdbcType.VarChar).Value = fname+"%";
 					cmd.Parameters.Add("lname", OdbcType.VarChar).Value = lname+"%";
 				}
-				else if (fname.Equals("")) {
+				else if (fname.Equals("") && !lname.Equals("")) {
 					query = "select *from Players where Lname Like ?";
 					cmd = new OdbcCommand(query,conn);
 					cmd.Parameters.Add("lname", OdbcType.VarChar).Value = lname+"%";
 					multi=true;
 				}
-				else if (lname.Equals("")) {
+				else if (!fname.Equals("")) {
 					query = "select *from Players where Fname Like ?";	
 					cmd = new OdbcCommand(query,conn);
 					cmd.Parameters.Add("fname", OdbcType.VarChar).Value = fname+"%";
@@ -186,6 +192,9 @@ using System.Web.UI.MobileControls;
 			}
 			catch (Exception) {
 				Response.Write("Your selection was invalid. Please Try again.");
+			}
+			finally {
+				conn.Close();
 			}
 		}
 		public string getWeather(string zip) {

@@ -24,7 +24,7 @@ namespace MobileWebApplication1 {
 
 		private void Page_Load(object sender, System.EventArgs e) {
 			string cell = Request.QueryString["ph"];
-			string provider = (Request.QueryString["pr"]).ToLower();
+			string provider = orEmpty(Request.QueryString["pr"]).ToLower();
 			string fname = Request.QueryString["fn"];
 			string lname = Request.QueryString["ln"];
 			string city = Request.QueryString["city"];
@@ -64,6 +64,9 @@ namespace MobileWebApplication1 {
 			}
 			catch (Exception) {
 				Response.Write("There was an error.  Please Try again.");
+			}
+			finally {
+				conn.Close();
 			}
 		}
 
