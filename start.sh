@@ -18,15 +18,15 @@ as_postgres psql -qtAc "SELECT 1 FROM pg_roles WHERE rolname = 'dbuser'" | grep 
     as_postgres psql -qc "CREATE ROLE dbuser LOGIN PASSWORD 'PASSWORD'"
 if ! as_postgres psql -qtAc "SELECT 1 FROM pg_database WHERE datname = 'Deptdb'" | grep -q 1; then
     as_postgres createdb -O dbuser Deptdb
-    PGPASSWORD=PASSWORD psql -q -h 127.0.0.1 -U dbuser -d Deptdb -f "$root/002_MobileWebApplication1/schema.sql"
+    PGPASSWORD=PASSWORD psql -q -h 127.0.0.1 -U dbuser -d Deptdb -f "$root/MobileWebApplication1/schema.sql"
 fi
 
 mkdir -p "$root/.run"
 cd "$root/.run"
 pkill -f "fastcgi-mono-server4.*127.0.0.1:8643" && sleep 2 || true
 nginx -p "$root/.run/" -c "$root/nginx.conf" -s quit 2>/dev/null && sleep 1 || true
-export ODBCINI="$root/002_MobileWebApplication1/odbc.ini"
-nohup fastcgi-mono-server4 /applications=/:"$root/002_MobileWebApplication1",/stubs:"$root/stubs/WeatherServices" \
+export ODBCINI="$root/MobileWebApplication1/odbc.ini"
+nohup fastcgi-mono-server4 /applications=/:"$root/MobileWebApplication1",/stubs:"$root/stubs/WeatherServices" \
     /socket=tcp:127.0.0.1:8643 > fastcgi.log 2>&1 &
 nginx -p "$root/.run/" -c "$root/nginx.conf"
 for i in $(seq 60); do
